@@ -160,10 +160,11 @@ namespace MyIEAddon2
 			while (indizea < banaturik.Length)
 			{
 				string proposamena = banaturik[indizea].Trim();
+				string hitzBerria = proposamena.TrimEnd(chhh);
 				indizea++;
-				if (!proposamena.Equals("") && !IEModulua.hunspell.Spell(proposamena.TrimEnd(chhh)))
+				if (!proposamena.Equals("") && !IEModulua.hunspell.Spell(hitzBerria))
 				{
-					setString(proposamena.TrimEnd(chhh));
+					setString(hitzBerria);
 					proposamenZerrenda.Items.Clear();
 					proposamenaKutxa.Text = "";
 					foreach (string word in IEModulua.hunspell.Suggest(proposamena))
