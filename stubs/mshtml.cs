@@ -1,5 +1,6 @@
 // Stand-in for Internet Explorer's DOM (mshtml): a plain page of one element, which is its active
-// element and the element at every point, with an optional selected text.
+// element and the element at every point, with an optional selected text: the first place in the
+// element's text where that text stands.
 namespace mshtml
 {
 	public interface IHTMLElement
@@ -46,15 +47,31 @@ namespace mshtml
 	/// <summary>The page; it is also its own selection and the text range of that selection.</summary>
 	public class HTMLDocument : DispHTMLDocument, IHTMLSelectionObject, IHTMLTxtRange
 	{
+		string selectedText;
+
 		public HTMLDocument(IHTMLElement element, string selectedText)
 		{
 			activeElement = element;
-			text = selectedText;
+			this.selectedText = selectedText;
 		}
 
 		public IHTMLElement activeElement { get; private set; }
 		public object selection { get { return this; } }
-		public string text { get; set; }
+
+		/// <summary>Setting it puts the new text in place of the selection in the element's text.</summary>
+		public string text
+		{
+			get { return selectedText; }
+			set
+			{
+				HTMLInputElementClass input = activeElement as HTMLInputElementClass;
+				string elementText = input != null ? input.value : activeElement.innerText;
+				int start = elementText.IndexOf(selectedText);
+				elementText = elementText.Remove(start, selectedText.Length).Insert(start, value);
+				if (input != null) input.value = elementText; else activeElement.innerText = elementText;
+				selectedText = value;
+			}
+		}
 
 		public IHTMLElement elementFromPoint(int x, int y)
 		{
