@@ -219,6 +219,7 @@ namespace MyIEAddon2
 				if (range.text == null)
 				{
 					MessageBox.Show("Ez duzu hitzik aukeratu, beraz testu osoa tratatuko da", "Mezua", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					frm.textuOsoaDa(true);
 				}
 				else {
 					frm.rangeaPasa(range);
@@ -227,7 +228,6 @@ namespace MyIEAddon2
 				// banaturik comes from the static field filled by LerroBerria_OnCreateMenuItem, so
 				// this handler depends on that method having run first for the same menu.
 				frm.esaldiaPasa(banaturik);
-				frm.textuOsoaDa(true);
 				// The split produces an empty entry for every pair of adjacent separators, so the
 				// first word is searched for past any leading empty entries.
 				banaturik[indizea] = banaturik[indizea].Replace("\n", "").Replace("\r", "");
@@ -423,14 +423,13 @@ namespace MyIEAddon2
 						if (range.text == null)
 						{
 						   MessageBox.Show("Ez duzu hitzik aukeratu, beraz testu osoa tratatuko da", "Mezua", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
+						   frm.textuOsoaDa(true);
 					    }
 						else {
 							frm.rangeaPasa(range);
 						   frm.textuOsoaDa(false);
 				        }
 						frm.esaldiaPasa(banaturik);
-						frm.textuOsoaDa(true);
 
 						banaturik[indizea] = banaturik[indizea].Replace("\n", "").Replace("\r", "");
 
@@ -571,7 +570,7 @@ namespace MyIEAddon2
 					if (range.text == null)
 					{
 						MessageBox.Show("Ez duzu hitzik aukeratu, beraz testu osoa tratatuko da", "Mezua", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
+						frm.textuOsoaDa(true);
 					}
 					else
 					{
@@ -579,7 +578,6 @@ namespace MyIEAddon2
 						frm.textuOsoaDa(false);
 					}
 					frm.esaldiaPasa(banaturik);
-					frm.textuOsoaDa(true);
 					banaturik[indizea] = banaturik[indizea].Replace("\n", "").Replace("\r", "");
 					while ((indizea < banaturik.Length) && (banaturik[indizea].Equals("") || banaturik[indizea].Contains("\n\r")))
 					{

@@ -63,6 +63,17 @@ public class IEModuluaProbak
 		Assert.True(IEHost.MenuaIreki(IEHost.Kargatu(IEHost.ElementuaSortu("textarea", "kaixo"), null), menua)[0].Enabled);
 	}
 
+	[Theory]
+	[InlineData("context")]
+	[InlineData("tools")]
+	public void Hautatutako_testua_soilik_zuzentzen_da(string menua)
+	{
+		mshtml.IHTMLElement elementua = IEHost.ElementuaSortu("input", "etxaa eta etxaa");
+		Klikatu(menua, 1, elementua, "eta etxaa");
+		Mezuak(Kontrola<Button>("aldatuBotoia").PerformClick);
+		Assert.Equal("etxaa eta etxea", IEHost.Testua(elementua));
+	}
+
 	[Fact]
 	public void Eremu_hutsean_ez_dago_ezer_zuzentzeko()
 	{
