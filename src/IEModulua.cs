@@ -268,7 +268,7 @@ namespace MyIEAddon2
 					if (indizea >= banaturik.Length)
 					{
 						MessageBox.Show("Testua zuzena da", "Mezua", MessageBoxButtons.OK, MessageBoxIcon.Information);
-						Application.Exit();
+						frm.Dispose();
 						itzuli = false;
 						hutsaBada = true;
 					}
@@ -456,7 +456,7 @@ namespace MyIEAddon2
 							if (indizea >= banaturik.Length)
 							{
 								MessageBox.Show("Testua zuzena da", "Mezua", MessageBoxButtons.OK, MessageBoxIcon.Information);
-								this.Dispose();
+								frm.Dispose();
 								itzuli = false;
 								hutsaBada = true;
 							}
@@ -602,7 +602,7 @@ namespace MyIEAddon2
 						if (indizea >= banaturik.Length)
 						{
 							MessageBox.Show("Testua zuzena da", "Mezua", MessageBoxButtons.OK, MessageBoxIcon.Information);
-							this.Dispose();
+							frm.Dispose();
 							itzuli = false;
 							hutsaBada = true;
 						}

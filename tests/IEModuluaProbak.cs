@@ -28,8 +28,6 @@ public class IEModuluaProbak
 		};
 		timer.Start();
 		ekintza();
-		// Takes in the quit message that the context check's Application.Exit leaves behind.
-		Application.DoEvents();
 		timer.Dispose();
 		return mezuak;
 	}
@@ -61,6 +59,20 @@ public class IEModuluaProbak
 	{
 		Assert.False(IEHost.MenuaIreki(IEHost.Kargatu(IEHost.ElementuaSortu("text", "kaixo"), null), menua)[0].Enabled);
 		Assert.True(IEHost.MenuaIreki(IEHost.Kargatu(IEHost.ElementuaSortu("textarea", "kaixo"), null), menua)[0].Enabled);
+	}
+
+	[Theory]
+	[InlineData("context")]
+	[InlineData("tools")]
+	public void Testu_zuzenak_ez_du_ezer_ixten(string menua)
+	{
+		Klikatu(menua, 2, IEHost.ElementuaSortu("textarea", "kaixo"), null);
+		IEModulua modulua = IEHost.Kargatu(IEHost.ElementuaSortu("textarea", "kaixo"), null);
+		bool askatua = false;
+		modulua.Disposed += (s, e) => askatua = true;
+		Assert.Equal("Testua zuzena da", Mezuak(() => IEHost.MenuaIreki(modulua, menua)[0].Click()).Last());
+		Assert.False(askatua);
+		Assert.Single(Application.OpenForms.OfType<Form2>()).Close();
 	}
 
 	[Theory]
