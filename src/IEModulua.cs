@@ -369,7 +369,7 @@ namespace MyIEAddon2
             }
             catch(Exception)
             {
-				
+				LerroBerria.Enabled = false;
             }
 		}
 		/// <summary>
