@@ -662,16 +662,23 @@ namespace MyIEAddon2
 		/// </summary>
 		private void adxieMainMenuNagusia_OnCreateMenuItem(object sender, ADXIECreateMenuItemEventArgs e)
 		{
-			mshtml.HTMLDocument htmlDoc = IEApp.Document as mshtml.HTMLDocument;
-			mshtml.IHTMLElement mshtmlElement = htmlDoc.activeElement as mshtml.IHTMLElement;
-			mshtml.IHTMLSelectionObject selected = ((mshtml.DispHTMLDocument)htmlDoc).selection as mshtml.IHTMLSelectionObject;
-			mshtml.IHTMLTxtRange range = (mshtml.IHTMLTxtRange)selected.createRange();
-			elem = mshtmlElement;
-			if (mshtmlElement.isTextEdit)
+			try
 			{
-				XUXENekinzuzenduTools.Enabled = true;
+				mshtml.HTMLDocument htmlDoc = IEApp.Document as mshtml.HTMLDocument;
+				mshtml.IHTMLElement mshtmlElement = htmlDoc.activeElement as mshtml.IHTMLElement;
+				mshtml.IHTMLSelectionObject selected = ((mshtml.DispHTMLDocument)htmlDoc).selection as mshtml.IHTMLSelectionObject;
+				mshtml.IHTMLTxtRange range = (mshtml.IHTMLTxtRange)selected.createRange();
+				elem = mshtmlElement;
+				if (mshtmlElement.isTextEdit)
+				{
+					XUXENekinzuzenduTools.Enabled = true;
+				}
+				else
+				{
+					XUXENekinzuzenduTools.Enabled = false;
+				}
 			}
-			else
+			catch (Exception)
 			{
 				XUXENekinzuzenduTools.Enabled = false;
 			}

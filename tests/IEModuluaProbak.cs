@@ -61,6 +61,12 @@ public class IEModuluaProbak
 		Assert.True(IEHost.MenuaIreki(IEHost.Kargatu(IEHost.ElementuaSortu("textarea", "kaixo"), null), menua)[0].Enabled);
 	}
 
+	[Fact]
+	public void Tresnen_menua_dokumenturik_gabe()
+	{
+		Assert.False(IEHost.MenuaIreki(new IEModulua(), "tools")[0].Enabled);
+	}
+
 	[Theory]
 	[InlineData("context")]
 	[InlineData("tools")]
