@@ -89,7 +89,7 @@ namespace MyIEAddon2
 			//
 			this.LerroBerria.Caption = "XUXENekin zuzendu";
 			this.LerroBerria.OnCreateMenuItem += new AddinExpress.IE.ADXIECreateMenuItem_EventHandler(this.LerroBerria_OnCreateMenuItem);
-			this.LerroBerria.OnClick += new AddinExpress.IE.ADXIEMenuItemClick_EventHandler(this.adxieContextMenuCommandItem1_OnClick);
+			this.LerroBerria.OnClick += new AddinExpress.IE.ADXIEMenuItemClick_EventHandler(this.LerroBerria_OnClick);
 			//
 			// XUXENAukerak
 			//
@@ -111,12 +111,12 @@ namespace MyIEAddon2
 			// XUXENekinzuzenduTools
 			//
 			this.XUXENekinzuzenduTools.Caption = "XUXENekin zuzendu";
-			this.XUXENekinzuzenduTools.OnClick += new AddinExpress.IE.ADXIEMenuItemClick_EventHandler(this.XUXENEKINzuzenduTools_OnClick);
+			this.XUXENekinzuzenduTools.OnClick += new AddinExpress.IE.ADXIEMenuItemClick_EventHandler(this.XUXENekinzuzenduTools_OnClick);
 			//
 			// xuxenAukerakTools
 			//
 			this.xuxenAukerakTools.Caption = "XUXEN Aukerak";
-			this.xuxenAukerakTools.OnClick += new AddinExpress.IE.ADXIEMenuItemClick_EventHandler(this.zuzenAukerakTools_OnClick);
+			this.xuxenAukerakTools.OnClick += new AddinExpress.IE.ADXIEMenuItemClick_EventHandler(this.xuxenAukerakTools_OnClick);
 
 			//
 			// ADXIEModule
@@ -193,7 +193,7 @@ namespace MyIEAddon2
 		///   The click handler method for the module's context menu command
 		///   LerroBerria
 		/// </summary>     
-		private void adxieContextMenuCommandItem1_OnClick(object sender, object eventObj)
+		private void LerroBerria_OnClick(object sender, object eventObj)
 		{
 			// Any failure here, including an empty word list or a document without selection, ends
 			// in the same "nothing to correct" message.
@@ -376,7 +376,7 @@ namespace MyIEAddon2
 		/// This handler has the same body as the Tools handler below but is not attached to any
 		/// menu item in InitializeComponent.
 		/// </summary>
-		private void XUXENekinZUZENDU_OnClick(object sender,object htmlDoc)
+		private void XUXENekinZUZENDU_OnClick(object sender,object eventObj)
 		{
 			try
 			{
@@ -501,7 +501,7 @@ namespace MyIEAddon2
 			
 		}
 		/// <summary>
-		/// Not attached to any menu item; XUXENAukerak_OnClick and zuzenAukerakTools_OnClick open
+		/// Not attached to any menu item; XUXENAukerak_OnClick and xuxenAukerakTools_OnClick open
 		/// the same options window.
 		/// </summary>
 		private void XUXENIEAukerak_OnClick(object sender, object eventObj)
@@ -525,7 +525,7 @@ namespace MyIEAddon2
 		/// Tools menu version of the check; it works on the active element rather than the element
 		/// under the cursor.
 		/// </summary>
-		private void XUXENEKINzuzenduTools_OnClick(object sender, object eventObj)
+		private void XUXENekinzuzenduTools_OnClick(object sender, object eventObj)
 		{
 			try
 			{
@@ -648,7 +648,7 @@ namespace MyIEAddon2
 			}
 
 		}
-		private void zuzenAukerakTools_OnClick(object sender, object eventObj)
+		private void xuxenAukerakTools_OnClick(object sender, object eventObj)
 		{
 			Form2 frm = new Form2();
 			frm.Visible = true;
