@@ -9,11 +9,11 @@ namespace MyIEAddon2
 	/// </summary>
 	public class Form1 : Form
 	{
-		static readonly char[] chhh = new char[] { '(', ')', '!', '?', '¿', '¡', ',', '.', ':', ';', '/', '*', '\"', '+', '<', '>', ' ', '\n', '\r' };
+		static readonly char[] moztekoIkurrak = new char[] { '(', ')', '!', '?', '¿', '¡', ',', '.', ':', ';', '/', '*', '\"', '+', '<', '>', ' ', '\n', '\r' };
 		mshtml.IHTMLTxtRange rangea;
 		bool textuOsoa;
 		string[] banaturik;
-		string hitza;
+		string hitzOkerra;
 		mshtml.IHTMLElement elementua;
 		int indizea;
 
@@ -100,7 +100,7 @@ namespace MyIEAddon2
 		public void rangeaPasa(mshtml.IHTMLTxtRange range) { rangea = range; }
 		public void textuOsoaDa(bool osoa) { textuOsoa = osoa; }
 		public void esaldiaPasa(string[] esaldia) { banaturik = esaldia; }
-		public void setString(string hitzOkerra) { hitza = hitzOkerra; hitzaEtiketa.Text = hitzOkerra; }
+		public void setString(string hitzOkerra) { this.hitzOkerra = hitzOkerra; hitzaEtiketa.Text = hitzOkerra; }
 		public void elementuaPasa(mshtml.IHTMLElement elem) { elementua = elem; }
 		public void BanaturikIndizeaPasa(int indize) { indizea = indize; }
 		public void setProposamena(string proposamena) { proposamenaKutxa.Text = proposamena; }
@@ -123,7 +123,7 @@ namespace MyIEAddon2
 		/// </summary>
 		private void aldatuBotoia_Click(object sender, EventArgs e)
 		{
-			Regex hitzOsoa = new Regex(@"\b" + Regex.Escape(hitza) + @"\b");
+			Regex hitzOsoa = new Regex(@"\b" + Regex.Escape(hitzOkerra) + @"\b");
 			MatchEvaluator proposamena = m => proposamenaKutxa.Text;
 			if (!textuOsoa)
 			{
@@ -159,15 +159,15 @@ namespace MyIEAddon2
 		{
 			while (indizea < banaturik.Length)
 			{
-				string proposamena = banaturik[indizea].Trim();
-				string hitzBerria = proposamena.TrimEnd(chhh);
+				string hitza = banaturik[indizea].Trim();
+				string hitzGarbia = hitza.TrimEnd(moztekoIkurrak);
 				indizea++;
-				if (!proposamena.Equals("") && !IEModulua.hunspell.Spell(hitzBerria))
+				if (!hitza.Equals("") && !IEModulua.hunspell.Spell(hitzGarbia))
 				{
-					setString(hitzBerria);
+					setString(hitzGarbia);
 					proposamenZerrenda.Items.Clear();
 					proposamenaKutxa.Text = "";
-					foreach (string word in IEModulua.hunspell.Suggest(proposamena))
+					foreach (string word in IEModulua.hunspell.Suggest(hitza))
 					{
 						if (proposamenZerrenda.Items.Count == 0)
 						{

@@ -23,7 +23,7 @@ namespace MyIEAddon2
 		/// by the click handlers.
 		/// </summary>
 		static string[] banaturik;
-		string NewString;
+		string hitzGarbia;
 		/// <summary>
 		/// Element the last menu was opened on or the active element; static so the click handlers
 		/// can reach the one found during menu creation.
@@ -203,7 +203,7 @@ namespace MyIEAddon2
 				bool itzuli = true;
 				bool hutsaBada=false;
 	
-				string proposamena;
+				string hitza;
 				
 				mshtml.HTMLDocument htmlDoc = IEApp.Document as mshtml.HTMLDocument;
 				mshtml.IHTMLSelectionObject selected = ((mshtml.DispHTMLDocument)htmlDoc).selection as mshtml.IHTMLSelectionObject;
@@ -240,19 +240,19 @@ namespace MyIEAddon2
 					indizea++;
 					banaturik[indizea] = banaturik[indizea].Replace("\n", "").Replace("\r", "");
 				}
-				proposamena = banaturik[indizea].Trim();
-				char[] chhh = new char[] { '(' , ')', '!', '?', '¿', '¡', ',', '.', ':', ';', '/', '*', '\"', '+', '<', '>', ' ','\n','\r' };
+				hitza = banaturik[indizea].Trim();
+				char[] moztekoIkurrak = new char[] { '(' , ')', '!', '?', '¿', '¡', ',', '.', ':', ';', '/', '*', '\"', '+', '<', '>', ' ','\n','\r' };
 				// Only trailing punctuation is trimmed, so "(hitza." becomes "(hitza" and the
 				// leading bracket stays in the word sent to Spell.
-				NewString = proposamena.TrimEnd(chhh);
+				hitzGarbia = hitza.TrimEnd(moztekoIkurrak);
 
-				frm.setString(NewString);
+				frm.setString(hitzGarbia);
 				frm.elementuaPasa(elem);
 				// The index handed to the form points one past the word just taken, so the form
 				// resumes from the next word.
 				indizea++;
 				frm.BanaturikIndizeaPasa(indizea);
-				itzuli = hunspell.Spell(NewString);
+				itzuli = hunspell.Spell(hitzGarbia);
 
 				// The loop runs while the current word is spelled correctly; it stops on the first
 				// misspelled word or when the words run out.
@@ -273,23 +273,23 @@ namespace MyIEAddon2
 						hutsaBada = true;
 					}
 					else {
-						proposamena = banaturik[indizea].Trim();
-						NewString = proposamena.TrimEnd(chhh);
-						frm.setString(NewString);
+						hitza = banaturik[indizea].Trim();
+						hitzGarbia = hitza.TrimEnd(moztekoIkurrak);
+						frm.setString(hitzGarbia);
 						frm.elementuaPasa(elem);
 						indizea++;
 						frm.BanaturikIndizeaPasa(indizea);
-						itzuli = hunspell.Spell(NewString);
+						itzuli = hunspell.Spell(hitzGarbia);
 					}
 					
 					
 				}
-				// hutsaBada is set only when every word was correct; otherwise proposamena still
+				// hutsaBada is set only when every word was correct; otherwise hitza still
 				// holds the untrimmed form of the failing word, and that is what Suggest receives.
 				if (!hutsaBada)
 				{
 					frm.Show();
-					List<string> suggestions = hunspell.Suggest(proposamena);
+					List<string> suggestions = hunspell.Suggest(hitza);
 
 					// The first suggestion is also set as the default proposal; every suggestion
 					// is added to the list in order.
@@ -414,7 +414,7 @@ namespace MyIEAddon2
 						banaturik[i] = banaturik[i].Replace("\n", "").Replace("\r", "");
 					}
 					
-					string proposamena;
+					string hitza;
 					int indizea = 0;
 					bool itzuli = true;
 					bool hutsaBada = false;
@@ -438,14 +438,14 @@ namespace MyIEAddon2
 							indizea++;
 							banaturik[indizea] = banaturik[indizea].Replace("\n", "").Replace("\r", "");
 						}
-						proposamena = banaturik[indizea].Trim();
-						char[] chhh = new char[] { '(', ')', '!', '?', '¿', '¡', ',', '.', ':', ';', '/', '*', '\"', '+', '<', '>', ' ', '\n', '\r' };
-						NewString = proposamena.TrimEnd(chhh);
-					frm.setString(NewString);
+						hitza = banaturik[indizea].Trim();
+						char[] moztekoIkurrak = new char[] { '(', ')', '!', '?', '¿', '¡', ',', '.', ':', ';', '/', '*', '\"', '+', '<', '>', ' ', '\n', '\r' };
+						hitzGarbia = hitza.TrimEnd(moztekoIkurrak);
+					frm.setString(hitzGarbia);
 					frm.elementuaPasa(elem);
 					indizea++;
 					frm.BanaturikIndizeaPasa(indizea);
-						itzuli = hunspell.Spell(NewString);
+						itzuli = hunspell.Spell(hitzGarbia);
 
 						while (itzuli)
 						{
@@ -462,19 +462,19 @@ namespace MyIEAddon2
 							}
 							else
 							{
-								proposamena = banaturik[indizea].Trim();
-								NewString= proposamena.TrimEnd(chhh);
-						    frm.setString(NewString);
+								hitza = banaturik[indizea].Trim();
+								hitzGarbia= hitza.TrimEnd(moztekoIkurrak);
+						    frm.setString(hitzGarbia);
 						    frm.elementuaPasa(elem);
 						    indizea++;
 						    frm.BanaturikIndizeaPasa(indizea);
-								itzuli = hunspell.Spell(NewString);
+								itzuli = hunspell.Spell(hitzGarbia);
 							}
 						}
 						if (!hutsaBada)
 						{
 							frm.Show();
-							List<string> suggestions = hunspell.Suggest(proposamena);
+							List<string> suggestions = hunspell.Suggest(hitza);
 
 							bool first = true;
 							foreach (string word in suggestions)
@@ -560,7 +560,7 @@ namespace MyIEAddon2
 						banaturik[i] = banaturik[i].Replace("\n", "").Replace("\r", "");
 					}
 
-					string proposamena;
+					string hitza;
 					int indizea = 0;
 					bool itzuli = true;
 					bool hutsaBada = false;
@@ -584,14 +584,14 @@ namespace MyIEAddon2
 						indizea++;
 						banaturik[indizea] = banaturik[indizea].Replace("\n", "").Replace("\r", "");
 					}
-					proposamena = banaturik[indizea].Trim();
-					char[] chhh = new char[] { '(', ')', '!', '?', '¿', '¡', ',', '.', ':', ';', '/', '*', '\"', '+', '<', '>', ' ', '\n', '\r' };
-					NewString = proposamena.TrimEnd(chhh);
-					frm.setString(NewString);
+					hitza = banaturik[indizea].Trim();
+					char[] moztekoIkurrak = new char[] { '(', ')', '!', '?', '¿', '¡', ',', '.', ':', ';', '/', '*', '\"', '+', '<', '>', ' ', '\n', '\r' };
+					hitzGarbia = hitza.TrimEnd(moztekoIkurrak);
+					frm.setString(hitzGarbia);
 					frm.elementuaPasa(elem);
 					indizea++;
 					frm.BanaturikIndizeaPasa(indizea);
-					itzuli = hunspell.Spell(NewString);
+					itzuli = hunspell.Spell(hitzGarbia);
 
 					while (itzuli)
 					{
@@ -609,19 +609,19 @@ namespace MyIEAddon2
 						else
 						{
 							
-							proposamena = banaturik[indizea].Trim();
-							NewString = proposamena.TrimEnd(chhh);
-							frm.setString(NewString);
+							hitza = banaturik[indizea].Trim();
+							hitzGarbia = hitza.TrimEnd(moztekoIkurrak);
+							frm.setString(hitzGarbia);
 							frm.elementuaPasa(elem);
 							indizea++;
 							frm.BanaturikIndizeaPasa(indizea);
-							itzuli = hunspell.Spell(NewString);
+							itzuli = hunspell.Spell(hitzGarbia);
 						}
 					}
 					if (!hutsaBada)
 					{
 						frm.Show();
-						List<string> suggestions = hunspell.Suggest( proposamena);
+						List<string> suggestions = hunspell.Suggest( hitza);
 
 						bool first = true;
 						foreach (string word in suggestions)
