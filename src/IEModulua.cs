@@ -206,7 +206,7 @@ namespace MyIEAddon2
 				string hitza;
 				
 				mshtml.HTMLDocument htmlDoc = IEApp.Document as mshtml.HTMLDocument;
-				mshtml.IHTMLSelectionObject selected = ((mshtml.DispHTMLDocument)htmlDoc).selection as mshtml.IHTMLSelectionObject;
+				mshtml.IHTMLSelectionObject selected = htmlDoc.selection;
 				mshtml.IHTMLTxtRange range = (mshtml.IHTMLTxtRange)selected.createRange();
 
 
@@ -325,7 +325,7 @@ namespace MyIEAddon2
 				mshtml.IHTMLElement mshtmlElement = htmlDoc.elementFromPoint(e.MenuLocation.X, e.MenuLocation.Y);
 				elem = mshtmlElement;
 				
-				mshtml.IHTMLSelectionObject selected = ((mshtml.DispHTMLDocument)htmlDoc).selection as mshtml.IHTMLSelectionObject;
+				mshtml.IHTMLSelectionObject selected = htmlDoc.selection;
 				mshtml.IHTMLTxtRange range = (mshtml.IHTMLTxtRange)selected.createRange();
 				if (mshtmlElement.isTextEdit)
 				{
@@ -381,8 +381,8 @@ namespace MyIEAddon2
 			try
 			{
 				mshtml.HTMLDocument htmldoc = IEApp.Document as mshtml.HTMLDocument;
-				mshtml.IHTMLElement elem = htmldoc.activeElement as mshtml.IHTMLElement;
-				mshtml.IHTMLSelectionObject selected = ((mshtml.DispHTMLDocument)htmldoc).selection as mshtml.IHTMLSelectionObject;
+				mshtml.IHTMLElement elem = htmldoc.activeElement;
+				mshtml.IHTMLSelectionObject selected = htmldoc.selection;
 				mshtml.IHTMLTxtRange range = (mshtml.IHTMLTxtRange)selected.createRange();
 				IEModulua.elem = elem;
 				// Only editable elements are checked; otherwise the command is disabled and a
@@ -530,8 +530,8 @@ namespace MyIEAddon2
 			try
 			{
 				mshtml.HTMLDocument htmldoc = IEApp.Document as mshtml.HTMLDocument;
-				mshtml.IHTMLElement elem = htmldoc.activeElement as mshtml.IHTMLElement;
-				mshtml.IHTMLSelectionObject selected = ((mshtml.DispHTMLDocument)htmldoc).selection as mshtml.IHTMLSelectionObject;
+				mshtml.IHTMLElement elem = htmldoc.activeElement;
+				mshtml.IHTMLSelectionObject selected = htmldoc.selection;
 				mshtml.IHTMLTxtRange range = (mshtml.IHTMLTxtRange)selected.createRange();
 				IEModulua.elem = elem;
 				if (elem.isTextEdit)
@@ -665,8 +665,8 @@ namespace MyIEAddon2
 			try
 			{
 				mshtml.HTMLDocument htmlDoc = IEApp.Document as mshtml.HTMLDocument;
-				mshtml.IHTMLElement mshtmlElement = htmlDoc.activeElement as mshtml.IHTMLElement;
-				mshtml.IHTMLSelectionObject selected = ((mshtml.DispHTMLDocument)htmlDoc).selection as mshtml.IHTMLSelectionObject;
+				mshtml.IHTMLElement mshtmlElement = htmlDoc.activeElement;
+				mshtml.IHTMLSelectionObject selected = htmlDoc.selection;
 				mshtml.IHTMLTxtRange range = (mshtml.IHTMLTxtRange)selected.createRange();
 				elem = mshtmlElement;
 				if (mshtmlElement.isTextEdit)

@@ -39,13 +39,8 @@ namespace mshtml
 		object createRange();
 	}
 
-	public interface DispHTMLDocument
-	{
-		object selection { get; }
-	}
-
 	/// <summary>The page; it is also its own selection and the text range of that selection.</summary>
-	public class HTMLDocument : DispHTMLDocument, IHTMLSelectionObject, IHTMLTxtRange
+	public class HTMLDocument : IHTMLSelectionObject, IHTMLTxtRange
 	{
 		string selectedText;
 
@@ -56,7 +51,7 @@ namespace mshtml
 		}
 
 		public IHTMLElement activeElement { get; private set; }
-		public object selection { get { return this; } }
+		public IHTMLSelectionObject selection { get { return this; } }
 
 		/// <summary>Setting it puts the new text in place of the selection in the element's text.</summary>
 		public string text
