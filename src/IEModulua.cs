@@ -335,8 +335,7 @@ namespace MyIEAddon2
 						string bilduTestua = "";
 						// Input fields are recognised by their runtime type name; their text is
 						// read from value, all other editable elements from innerText.
-						String m = elem.GetType().ToString();
-						if (m.Equals("mshtml.HTMLInputElementClass"))
+						if (elem.GetType().ToString().Equals("mshtml.HTMLInputElementClass"))
 						{
 							mshtml.HTMLInputElementClass inputElem = (mshtml.HTMLInputElementClass)mshtmlElement;
 							bilduTestua = inputElem.value;
@@ -392,8 +391,7 @@ namespace MyIEAddon2
 					if (range.text == null)
 					{
 						string bilduTestua="";
-						String m = elem.GetType().ToString();
-						if (m.Equals("mshtml.HTMLInputElementClass"))
+						if (elem.GetType().ToString().Equals("mshtml.HTMLInputElementClass"))
 						{
 							mshtml.HTMLInputElementClass inputElem = (mshtml.HTMLInputElementClass)elem;
 							bilduTestua = inputElem.value;
@@ -539,8 +537,7 @@ namespace MyIEAddon2
 					if (range.text == null)
 					{
 						string bilduTestua="";
-						String m = elem.GetType().ToString();
-						if (m.Equals("mshtml.HTMLInputElementClass"))
+						if (elem.GetType().ToString().Equals("mshtml.HTMLInputElementClass"))
 						{
 							mshtml.HTMLInputElementClass inputElem = (mshtml.HTMLInputElementClass)elem;
 							bilduTestua = inputElem.value;
